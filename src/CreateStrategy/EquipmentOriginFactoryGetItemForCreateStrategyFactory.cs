@@ -8,7 +8,6 @@ using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.Platform.Core.Data.Infrastructure.ParamQuery;
 using IS.DaldeNia.Platform.DAL.Common;
 using IS.DaldeNia.Core.Data;
-using IS.DaldeNia.Core.Data.Enum;
 
 namespace IS.DaldeNia.BLL.Equipment.CreateStrategy
 {
