@@ -175,6 +175,18 @@ namespace IS.DaldeNia.BLL.Equipment.Tests
         }
 
         [Fact]
+        public void LinkCheckMessageTellsWhetherTheCentralizedListRefused()
+        {
+            var check = new EquipmentMarkOriginFactoryValidateRightItem(new RegionOptionBLL(Main, uow), 172L);
+            Assert.False(check.CheckInspectorateCRUDRights(Other[0].Inspector, Link(3, 3), out Int64? office));
+            Assert.Equal(OtherOfficeMessage, check.GetErrorMessage());
+
+            SetCentralized();
+            Assert.False(check.CheckInspectorateCRUDRights(Other[0].Inspector, Link(2, 2), out office));
+            Assert.Equal(CentralizedMessage, check.GetErrorMessage());
+        }
+
+        [Fact]
         public void CertificateCheckPassesOnlyWhenTheCertificateAndThenTheLinkPass()
         {
             var check = new EquipmentMarkOriginFactoryCertificateValidateRightItem(new RegionOptionBLL(Main, uow), 172L);

@@ -63,6 +63,9 @@ namespace IS.DaldeNia.BLL.Equipment.Validate
                 result = equipmentMarkOriginFactory.CheckInspectorateCRUDRights<EquipmentMarkOriginFactory>(inspector, ((EquipmentMarkOriginFactoryCertificate)((Object)item)).EquipmentMarkOriginFactory, out itemInspectorate_Id);
             }
 
+            if (!result)
+                SetErrorMesage(_iGetOption.GetOptionBoolean(_optionType_Id));
+
             return result;
         }
 

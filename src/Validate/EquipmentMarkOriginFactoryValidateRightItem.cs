@@ -58,6 +58,9 @@ namespace IS.DaldeNia.BLL.Equipment.Validate
             if (result)
                 result = new CentralizationDictionaryValidateRightItem(_iGetOption, _optionType_Id).CheckInspectorateCRUDRights<EquipmentOriginFactory>(inspector, ((EquipmentMarkOriginFactory)((Object)item)).EquipmentOriginFactory, out itemInspectorate_Id);
 
+            if (!result)
+                SetErrorMesage(_iGetOption.GetOptionBoolean(_optionType_Id));
+
             return result;
         }
 
