@@ -91,7 +91,7 @@ namespace IS.DaldeNia.Platform.DAL.Common
 
         private static readonly PropertyInfo[] _fields = typeof(T).GetProperties().Where(p => p.Name != "Id").ToArray();
 
-        private static readonly String _columns = String.Join(", ", _fields.Select(p => IsEntity(p.PropertyType) ? p.Name + "_Id" : p.Name));
+        private static readonly String[] _columns = _fields.Select(p => IsEntity(p.PropertyType) ? p.Name + "_Id" : p.Name).ToArray();
 
         public SqlDAO(UnitOfWorkBase uow)
         {
@@ -106,12 +106,12 @@ namespace IS.DaldeNia.Platform.DAL.Common
         public void Insert(T item)
         {
             String parameters = String.Join(", ", _fields.Select((p, i) => "@p" + i));
-            item.Id = Convert.ToInt64(uow.CreateCommand($"INSERT INTO {typeof(T).Name} ({_columns}) VALUES ({parameters}) RETURNING Id", Values(item)).ExecuteScalar());
+            item.Id = Convert.ToInt64(uow.CreateCommand($"INSERT INTO {typeof(T).Name} ({String.Join(", ", _columns)}) VALUES ({parameters}) RETURNING Id", Values(item)).ExecuteScalar());
         }
 
         public void Update(T item)
         {
-            String set = String.Join(", ", _columns.Split(", ").Select((c, i) => $"{c} = @p{i}"));
+            String set = String.Join(", ", _columns.Select((c, i) => $"{c} = @p{i}"));
             uow.CreateCommand($"UPDATE {typeof(T).Name} SET {set} WHERE Id = @p{_fields.Length}", Values(item).Append(item.Id).ToArray()).ExecuteNonQuery();
         }
 
@@ -133,7 +133,7 @@ namespace IS.DaldeNia.Platform.DAL.Common
         protected List<T> Select(String where, String orderBy, params Object[] values)
         {
             List<Object[]> rows = new List<Object[]>();
-            using (DbDataReader reader = uow.CreateCommand($"SELECT Id, {_columns} FROM {typeof(T).Name} WHERE {where} ORDER BY {orderBy}", values).ExecuteReader())
+            using (DbDataReader reader = uow.CreateCommand($"SELECT Id, {String.Join(", ", _columns)} FROM {typeof(T).Name} WHERE {where} ORDER BY {orderBy}", values).ExecuteReader())
                 while (reader.Read())
                 {
                     Object[] row = new Object[reader.FieldCount];
@@ -164,7 +164,7 @@ namespace IS.DaldeNia.Platform.DAL.Common
 
         private static Object[] Values(T item)
         {
-            return _fields.Select(p => p.GetValue(item) is BaseEntity entity ? entity.Id : p.GetValue(item)).ToArray();
+            return _fields.Select(p => p.GetValue(item)).Select(value => value is BaseEntity entity ? entity.Id : value).ToArray();
         }
 
         private static Boolean IsEntity(Type type)
