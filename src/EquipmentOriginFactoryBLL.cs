@@ -37,11 +37,11 @@ namespace IS.DaldeNia.BLL.Equipment
         #region Ctor
 
         /// <summary>
-        /// The rights check gets its own RegionOptionBLL and option id 172, separate from the
-        /// lazily created RegionOptionBLL property below.
+        /// The rights check gets its own RegionOptionBLL and the centralized-list option, separate
+        /// from the lazily created RegionOptionBLL property below.
         /// </summary>
         public EquipmentOriginFactoryBLL(List<UserRights> userRights, UnitOfWorkBase uow) :
-            base(userRights, uow, new CentralizationDictionaryValidateRightItem(new RegionOptionBLL(userRights,uow), 172L))
+            base(userRights, uow, new CentralizationDictionaryValidateRightItem(new RegionOptionBLL(userRights,uow), (Int64)NamesSaveSystemOption.EquipmentOriginFactory_CentralizedMarkReference))
         {
         }
 
