@@ -131,8 +131,7 @@ namespace IS.DaldeNia.BLL.Equipment
             // IsMain set; every other office does not.
             queryParams.InspectorateCode = CurrentUserInspectorate.Code;
 
-            Int32? InspectorCodeOfInspectorate = CurrentUserInspectorate.Code;
-            if (InspectorCodeOfInspectorate == 0)
+            if (CurrentUserInspectorate.Code == 0)
                 queryParams.IsMain = true;
             else
                 queryParams.IsMain = false;
