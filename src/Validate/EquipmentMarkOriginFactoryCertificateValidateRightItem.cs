@@ -59,8 +59,7 @@ namespace IS.DaldeNia.BLL.Equipment.Validate
             {
                 // The link check itself checks the make and the manufacturer in turn, so three
                 // records must pass in total.
-                EquipmentMarkOriginFactoryValidateRightItem equipmentMarkOriginFactory = new EquipmentMarkOriginFactoryValidateRightItem(_iGetOption, _optionType_Id);
-                result = equipmentMarkOriginFactory.CheckInspectorateCRUDRights<EquipmentMarkOriginFactory>(inspector, ((EquipmentMarkOriginFactoryCertificate)((Object)item)).EquipmentMarkOriginFactory, out itemInspectorate_Id);
+                result = new EquipmentMarkOriginFactoryValidateRightItem(_iGetOption, _optionType_Id).CheckInspectorateCRUDRights<EquipmentMarkOriginFactory>(inspector, ((EquipmentMarkOriginFactoryCertificate)((Object)item)).EquipmentMarkOriginFactory, out itemInspectorate_Id);
             }
 
             if (!result)
