@@ -9,7 +9,7 @@ namespace IS.DaldeNia.BLL.Equipment.Interface
     /// <summary>
     /// CRUD for manufacturers, plus deactivation that returns the result of the save.
     /// </summary>
-    public interface IEquipmentOriginFactoryBLL<T> : Platform.BLL.Interface.IAbstractCRUDBLL<T>
+    public interface IEquipmentOriginFactoryBLL<T> : IAbstractCRUDBLL<T>
         where T : EquipmentOriginFactory, new()
     {
         #region Methods
